@@ -252,10 +252,10 @@ namespace Elravo.Server.Shared
         }
 
         // hash
-        Byte[] storedHash = new Byte[32];
+        Byte[] storedHash = new Byte[16];
         // The stored bytes are only used to compare against a hash recomputed from the parsed
         // entries.
-        r.Read(storedHash, 0, 32);
+        r.Read(storedHash, 0, 16);
 
         // remove all entries that we may have inserted already
         mList.Clear();
