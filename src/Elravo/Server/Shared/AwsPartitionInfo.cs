@@ -240,12 +240,14 @@ namespace Elravo.Server.Shared
       PartitionFlags flags;
       Guid guid;
       UInt64 root;
+      Boolean knownVersion;
 
       // one dimensional structure since we loose the tree structure when we checkout the project
       using (BinaryReader r = new BinaryReader(new MemoryStream(aBytes)))
       {
         // version
-        if (r.ReadByte() != cVersion)
+        knownVersion = r.ReadByte() == cVersion;
+        if (!knownVersion)
         {
           // An unknown version marks the data invalid, but reading continues with the same layout.
           Valid = false;
@@ -312,7 +314,7 @@ namespace Elravo.Server.Shared
 
         if (newHash != oldHash)
         {
-          // On a mismatch the parsed entries stay in the lists and the final Valid = true is
+          // On a mismatch the parsed entries stay in the lists and the final Valid assignment is
           // skipped.
           throw new Exception("Hash missmatch");
         }
@@ -321,8 +323,9 @@ namespace Elravo.Server.Shared
         mPartitionHash = newHash;
       }
 
-      // Reached only when the recomputed hash matched the stored one.
-      Valid = true;
+      // Reached only when the recomputed hash matched the stored one; an unknown version stays
+      // invalid.
+      Valid = knownVersion;
     }
 
     #endregion
