@@ -86,9 +86,9 @@ namespace Elravo.Server.Shared.Messages
     {
       get
       {
-        // Created lazily with CreateQmlObject under the Row key and then cached. Repeated reads
+        // Created lazily with CreateXmlObject under the Row key and then cached. Repeated reads
         // return the same object until the setter replaces it.
-        return mProject ?? ( mProject = CreateQmlObject<Project>(cProjectRow) );
+        return mProject ?? ( mProject = CreateXmlObject<Project>(cProjectRow) );
       }
       set
       {

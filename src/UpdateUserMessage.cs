@@ -71,9 +71,9 @@ namespace Elravo.Server.Shared.Messages
     {
       get
       {
-        // Created lazily with CreateQmlObject under the Row key and cached, so repeated reads
+        // Created lazily with CreateXmlObject under the Row key and cached, so repeated reads
         // return the same object until the setter replaces it.
-        return mUser ?? ( mUser = CreateQmlObject<User>(cUserRow) );
+        return mUser ?? ( mUser = CreateXmlObject<User>(cUserRow) );
       }
       set
       {

@@ -75,7 +75,7 @@ namespace Elravo.Comm.Message
     /// <typeparam name="T"></typeparam>
     /// <param name="aKey"></param>
     /// <returns></returns>
-    protected T CreateQmlObject<T>(String aKey) where T : new()
+    protected T CreateXmlObject<T>(String aKey) where T : new()
     {
       Byte[] data;
       if (!mComplexData.TryGetValue(aKey, out data))
