@@ -1,7 +1,6 @@
 /*
- * Defines the RevertPtnLock command, which ends a partition lock by rolling it back. The
- * constructor passes the literal "RevertPtnLock", the same text as CommandName, to
- * EndPartitionLockMessage.
+ * Defines the RevertPtnLock command, which ends a partition lock by rolling it back. It only
+ * passes its command name to EndPartitionLockMessage.
  */
 using Elravo.Comm.Message;
 using Elravo.Comm.Processors;
@@ -27,7 +26,7 @@ namespace Elravo.Server.Shared.Messages
     /// </summary>
     /// <param name="aProcessor"></param>
     public RollbackPartitionLockMessage(ProcessorBase aProcessor)
-      : base(aProcessor, "RevertPtnLock")
+      : base(aProcessor, CommandName)
     {
     }
 
