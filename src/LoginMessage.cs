@@ -30,7 +30,7 @@ namespace Elravo.Server.Shared.Messages
     /// <summary>
     /// key for the encrypted password
     /// </summary>
-    private const string cPassword = "ePwd";
+    private const string cEncryptedPassword = "ePwd";
 
     /// <summary>
     /// key for the machine name
@@ -129,7 +129,7 @@ namespace Elravo.Server.Shared.Messages
       {
         // The encrypted password is kept as Base64 text. A null text reads back as a null array;
         // otherwise it is decoded to bytes.
-        String raw = Properties[cPassword, (String)null];
+        String raw = Properties[cEncryptedPassword, (String)null];
         if (raw != null)
         {
           return Convert.FromBase64String(raw);
@@ -140,7 +140,7 @@ namespace Elravo.Server.Shared.Messages
       set
       {
         // A null array is stored as a null string, so it reads back as null.
-        Properties[cPassword] = value != null ? Convert.ToBase64String(value) : null;
+        Properties[cEncryptedPassword] = value != null ? Convert.ToBase64String(value) : null;
       }
     }
 
